@@ -15,7 +15,7 @@ public class BulletMovement : MonoBehaviour {
 	public void setTarget(GameObject t) {
 		target = t;
 	}
-	void start() {
+	void Start() {
 		move = false;
 		oneTimeFlag = true;
 	}

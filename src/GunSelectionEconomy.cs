@@ -210,9 +210,9 @@ public class GunSelectionEconomy : MonoBehaviour
 			{
 				lockImageLayer[i].gameObject.SetActive(false);
 
-				// The selected highlight only ever applies when the viewed weapon is the carried
-				// secondary. Weapon 0 never gets it.
-				if(Constants.currentWeapon == Constants.selectedWeapon && Constants.selectedWeapon != 0)
+				// The selected highlight goes on the carried secondary's background. Weapon 0 never
+				// gets it.
+				if(i == Constants.selectedWeapon && Constants.selectedWeapon != 0)
 				{
 					WeaponBackgrounds[i].sprite = SelectedBGSprite;
 				}

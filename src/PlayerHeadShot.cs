@@ -62,6 +62,7 @@ public class PlayerHeadShot : MonoBehaviour {
 		inputCanvas.gameObject.SetActive(false);
 
 		HeadShotFired = true;
+		Constants.headShotFired = true;
 		// Ensures slow motion, blood, damage and the coroutine happen once per headshot, even
 		// though Update keeps measuring the distance.
 		oneTime = true;

@@ -64,7 +64,7 @@ public class ShowWeaponSelectionPanel : MonoBehaviour {
 		transform.root.gameObject.GetComponent<AudioSource>().Play();
 		Constants.currentWeapon =i;
 		upgradePanel.gameObject.SetActive(true);
-		upgradePanel.GetComponent<WeaponUpgradeScrollRect> ().SetCurrentWeapon();
+		upgradePanel.GetComponent<WeaponUpgradeManager> ().SetCurrentWeapon();
 	}
 	
 	public void back(){

@@ -51,13 +51,13 @@ public class ToggleButtons : MonoBehaviour {
 			mainCanvas.GetComponent<GunSelectionEconomy> ().startWeapon = 1;
 			mainCanvas.GetComponent<GunSelectionEconomy> ().EndWeapon = 4;
 			// Reset before redisplay so the index stays inside the newly chosen range.
-			Constants.currentWeapon = 0;
+			Constants.currentWeapon = 1;
 			mainCanvas.GetComponent<GunSelectionEconomy> ().DisplayCurrentWeapon ();
 		}else if(WClass==2){
 			mainCanvas.GetComponent<GunSelectionEconomy> ().setButtonsActive ();
 			mainCanvas.GetComponent<GunSelectionEconomy> ().startWeapon = 5;
 			mainCanvas.GetComponent<GunSelectionEconomy> ().EndWeapon = 9;
-			Constants.currentWeapon = 0;
+			Constants.currentWeapon = 5;
 			mainCanvas.GetComponent<GunSelectionEconomy> ().DisplayCurrentWeapon ();
 		}
 

@@ -27,6 +27,12 @@ public class WeaponUpgradeManager : MonoBehaviour {
 
 		weaponPanel.GetComponent<ScrollRectSnap_CS> ().SetCurrentWeapon (i);
 	}
+	/// <summary>
+	/// Refills the panel's second view for Constants.currentWeapon.
+	/// </summary>
+	public void SetCurrentWeapon(){
+		transform.root.gameObject.GetComponent<GunSelectionEconomy> ().DisplayCurrentWeapon2();
+	}
 	// Use this for initialization
 	void Start () {
 		transform.root.gameObject.GetComponent<GunSelectionEconomy> ().DisplayCurrentWeapon2();
