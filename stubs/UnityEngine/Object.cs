@@ -380,13 +380,16 @@ namespace UnityEngine
 
 		internal Coroutine(IEnumerator routine) { this.routine = routine; }
 
-		internal bool Ready { get { return Time.scaledTime + 1e-5 >= resumeAt; } }
+		int resumeFrame;
+
+		internal bool Ready { get { return Host.frame >= resumeFrame && Time.scaledTime + 1e-5 >= resumeAt; } }
 
 		internal void Step()
 		{
 			if (!routine.MoveNext()) { done = true; return; }
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
 			resumeAt = wait != null ? Time.scaledTime + wait.seconds : Time.scaledTime;
+			resumeFrame = Host.frame + 1;
 		}
 	}
 
