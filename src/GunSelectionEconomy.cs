@@ -231,7 +231,7 @@ public class GunSelectionEconomy : MonoBehaviour
 	
 	/// <summary>
 	/// Second view of the current weapon, used with the weaponName2 and weaponImage2 set of
-	/// widgets. It shows the price in weaponPrice and the bars in upgradeBarImage2.
+	/// widgets. It shows the price in weaponPrice2 and the bars in upgradeBarImage2.
 	/// </summary>
 	public void DisplayCurrentWeapon2()
 	{
@@ -249,11 +249,11 @@ public class GunSelectionEconomy : MonoBehaviour
 		WeaponUpgradePrice[3] = (guns[Constants.currentWeapon].ZoomFactor + 1) * 225 ;
 		WeaponUpgradePrice[4] = (guns[Constants.currentWeapon].reloadTimeFactor + 1) * 200 ;
 		
-		upgradePrice[0].text = WeaponUpgradePrice[0].ToString();
-		upgradePrice[1].text = WeaponUpgradePrice[1].ToString();
-		upgradePrice[2].text = WeaponUpgradePrice[2].ToString();
-		upgradePrice[3].text = WeaponUpgradePrice[3].ToString();
-		upgradePrice[4].text = WeaponUpgradePrice[4].ToString();
+		upgradePrice2[0].text = WeaponUpgradePrice[0].ToString();
+		upgradePrice2[1].text = WeaponUpgradePrice[1].ToString();
+		upgradePrice2[2].text = WeaponUpgradePrice[2].ToString();
+		upgradePrice2[3].text = WeaponUpgradePrice[3].ToString();
+		upgradePrice2[4].text = WeaponUpgradePrice[4].ToString();
 		
 		
 		upgradeValue[0].text = "[+" + Mathf.Ceil(guns[Constants.currentWeapon].RangeUpdateValue()) + "]";
@@ -276,7 +276,7 @@ public class GunSelectionEconomy : MonoBehaviour
 		
 		if (guns[Constants.currentWeapon].unlocked)
 		{
-			weaponPrice.text = "UNLOCKED";
+			weaponPrice2.text = "UNLOCKED";
 			Buy.gameObject.SetActive(false);
 			Select.gameObject.SetActive(true);
 			lockImage2.gameObject.SetActive(false);
@@ -295,7 +295,7 @@ public class GunSelectionEconomy : MonoBehaviour
 			
 			lockImage2.gameObject.SetActive(true);
 
-			weaponPrice.text = "PRICE : " + guns[Constants.currentWeapon].gunPrice.ToString() + " $";
+			weaponPrice2.text = "PRICE : " + guns[Constants.currentWeapon].gunPrice.ToString() + " $";
 			Select.gameObject.SetActive(false);
 			Buy.gameObject.SetActive(true);
 

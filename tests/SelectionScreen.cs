@@ -5,7 +5,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The "Weapon_Selection" scene as it would be saved: the canvas root with the shop, the scene
-/// manager and a click sound, its panels and widgets under it, ten guns in the inspector tables.
+/// manager and a click sound, its panels and widgets under it (the profile views, the weapon detail
+/// and the upgrade panel kept hidden), ten guns in the inspector tables.
 /// </summary>
 public class SelectionScreen
 {
@@ -16,9 +17,13 @@ public class SelectionScreen
 	public ScrollRectSnap_CS carousel;
 	public ShowWeaponSelectionPanel weaponPanel;
 	public WeaponUpgradeManager upgradePanel;
+	public showWeaponDetail detail;
+	public showUserProfile profile;
+	public showUserProfilePanel profilePanel;
 
 	/// <summary>
-	/// A fresh start of the game: a new scene, PlayerPrefs read again from their file.
+	/// A fresh start of the game: a new scene, PlayerPrefs read again from their file, the shared
+	/// state at its defaults.
 	/// </summary>
 	public static void Restart(bool clearPrefs)
 	{
@@ -32,11 +37,28 @@ public class SelectionScreen
 		Constants.selectedWeapon = 0;
 		Constants.currentWeaponCategory = 0;
 		Constants.openLS = false;
+		Constants.userName = "AXE";
+		Constants.userAge = "24";
+		Constants.userHeight = "170";
+		Constants.userWeight = "80";
+		Constants.currentBadge = 0;
 	}
 
-	public SelectionScreen(bool clearPrefs = true)
+	/// <summary>
+	/// A child object with the component, its references filled, built active or not.
+	/// </summary>
+	public static T Part<T>(GameObject parent, bool active = true) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(active);
+		go.transform.parent = parent.transform;
+		return Host.Fill(go.AddComponent<T>());
+	}
+
+	public SelectionScreen(bool clearPrefs = true, bool openLS = false)
 	{
 		Restart(clearPrefs);
+		Constants.openLS = openLS;
 		root = new GameObject("Canvas");
 		root.SetActive(false);
 		root.AddComponent<Canvas>();
@@ -48,7 +70,7 @@ public class SelectionScreen
 			shop.gunName[i] = "Gun " + i;
 			shop.gunlockedStatus[i] = i == 0;
 			shop.gunPrice[i] = i * 200;
-			shop.minRange[i] = 110; shop.maxRange[i] = 510;
+			shop.minRange[i] = 110 + 10 * i; shop.maxRange[i] = 510;
 			shop.minDamage[i] = 60; shop.maxDamage[i] = 510;
 			shop.minClipSize[i] = 5; shop.maxClipSize[i] = 25;
 			shop.minZoom[i] = 24; shop.maxZoom[i] = 4;
@@ -56,6 +78,10 @@ public class SelectionScreen
 		}
 		Host.Fill(shop);
 		Host.Fill(manager);
+		shop.BuyConfirmationBox2.gameObject.SetActive(false);
+		shop.purchaseHandler.AddComponent<PurchaseHandler>();
+		profile = Part<showUserProfile>(manager.SelectionPanel);
+		profilePanel = Host.Fill(manager.profile_Panel.AddComponent<showUserProfilePanel>());
 		foreach (Button b in new[] { manager.levelSelectionButton, manager.profileButton, manager.Gun_Cat_Buttons[0],
 			manager.Gun_Cat_Buttons[1], manager.Gun_Cat_Buttons[2], manager.Gun_Cat_Buttons[3] })
 		{
@@ -80,6 +106,8 @@ public class SelectionScreen
 		weaponPanel = Host.Fill(panel.AddComponent<ShowWeaponSelectionPanel>());
 		upgradePanel = weaponPanel.upgradePanel.gameObject.AddComponent<WeaponUpgradeManager>();
 		upgradePanel.weaponPanel = panel;
+		upgradePanel.gameObject.SetActive(false);
+		detail = Part<showWeaponDetail>(panel, false);
 		root.SetActive(true);
 		Host.Frame();
 	}
