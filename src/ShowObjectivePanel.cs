@@ -52,14 +52,6 @@ public class ShowObjectivePanel : MonoBehaviour {
 		photo.sprite =photoSprite;
 		
 
-		Constants.Paused = false;
-		for (int i = 0 ; i < 5; i ++) 
-		{
-			objects[i].SetActive(true);
-		}
-		
-		Constants.activateMiniMap =true;
-		
-		panel.gameObject.SetActive(false);
+		StartCoroutine(displayObjectivePanel());
 	}
 }

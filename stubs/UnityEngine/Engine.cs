@@ -222,7 +222,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// What OnCollisionEnter receives: the collider that was hit and its object.
+	/// What OnCollisionEnter receives: the collider that was hit and, as in Unity, the object of the
+	/// rigidbody it belongs to (its own or a parent's), else the collider's object.
 	/// </summary>
 	public class Collision
 	{
@@ -232,7 +233,15 @@ namespace UnityEngine
 		}
 
 		public Collider collider { get; private set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
+
+		public GameObject gameObject
+		{
+			get
+			{
+				Rigidbody body = collider.GetComponentInParent<Rigidbody>();
+				return body != null ? body.gameObject : collider.gameObject;
+			}
+		}
 	}
 
 	public static class Physics

@@ -170,11 +170,22 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls the named method on every component of this object that has one.
+		/// Calls the named method on every component of this object that has one. As in Unity, an
+		/// exception in one receiver is logged and the others still get the message.
 		/// </summary>
 		public void SendMessage(string methodName, object value)
 		{
-			foreach (Component c in components.ToArray()) c.Call(methodName, value);
+			foreach (Component c in components.ToArray())
+			{
+				try
+				{
+					c.Call(methodName, value);
+				}
+				catch (Exception e)
+				{
+					Debug.Log(e);
+				}
+			}
 		}
 
 		public static GameObject Find(string name)
