@@ -141,7 +141,8 @@ public class LevelScene
 	public LevelScene Play()
 	{
 		foreach (GameObject go in tops) go.SetActive(true);
-		Host.Frame();
+		// The briefing's routine lifts the pause on the frame after Start.
+		Host.Run(2 * Host.frameLength);
 		return this;
 	}
 
