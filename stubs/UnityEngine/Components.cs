@@ -114,7 +114,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public AudioClip lastOneShot;
 		bool playing;
 		bool paused;

@@ -16,7 +16,6 @@ namespace UnityEngine
 		/// </summary>
 		public static float deltaTime { get { return Host.frameLength * scale; } }
 		public static float timeScale { get { return scale; } set { scale = value; } }
-		public static int frameCount { get { return Host.frame; } }
 
 		/// <summary>
 		/// Scaled seconds since the host's last reset, which WaitForSeconds counts in.
