@@ -26,7 +26,10 @@ public class BulletMovement : MonoBehaviour {
 			move = true;
 		}
 		if (move) {
-			Time.timeScale = 1.0f;		
+			if (oneTimeFlag) {
+				Time.timeScale = 1.0f;
+				oneTimeFlag = false;
+			}
 			startTime += Time.deltaTime;
 			// Speed grows 2.5 per second of movement: 7.5 after 0.5 s, 10 after 1.5 s.
 			if (startTime > changeRate) {

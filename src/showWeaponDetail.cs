@@ -7,7 +7,7 @@ public class showWeaponDetail : MonoBehaviour {
     public Sprite[] weaponSprites;
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
         // Constants.currentWeapon indexes weaponSprites directly and must stay in range.
         currentWeaponImage.sprite = weaponSprites[Constants.currentWeapon];
 	}

@@ -304,9 +304,13 @@ public class LevelTests
 		Assert.Equal(1, Constants.headShots);
 		Assert.NotNull(GameObject.Find("Blood(Clone)"));
 		Assert.True(s.headShot.headShotBadge.gameObject.activeSelf);
-		Host.Run(2);
-		Assert.False(s.headShot.inputCanvas.gameObject.activeSelf);
+		Assert.Equal(0.15f, Time.timeScale);
 		Host.Run(1);
+		Assert.Equal(0.15f, Time.timeScale);
+		// The 3 s wait is scaled: about 20 real seconds at 0.15.
+		Host.Run(17);
+		Assert.False(s.headShot.inputCanvas.gameObject.activeSelf);
+		Host.Run(2);
 		Assert.True(s.headShot.inputCanvas.gameObject.activeSelf);
 		Assert.False(s.headShot.headShotBadge.gameObject.activeSelf || Constants.headShotFired);
 		Assert.Null(GameObject.Find("Bullet(Clone)"));

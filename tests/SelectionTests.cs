@@ -195,6 +195,10 @@ public class SelectionTests
 		Assert.Same(s.detail.weaponSprites[7], s.detail.currentWeaponImage.sprite);
 		s.detail.back();
 		Assert.False(On(s.detail));
+		Constants.currentWeapon = 8;
+		s.detail.gameObject.SetActive(true);
+		Host.Frame();
+		Assert.Same(s.detail.weaponSprites[8], s.detail.currentWeaponImage.sprite);
 	}
 
 	[Fact]
