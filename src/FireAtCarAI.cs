@@ -115,10 +115,14 @@ public class FireAtCarAI : MonoBehaviour {
 	}
 
 	
+	// Awake runs before the first OnEnable, which restores this rotation.
+	void Awake () {
+		shootPointRotation = shootingPoint.transform.rotation;
+	}
+
 	// Use this for initialization
 	void Start () {
 
-		shootPointRotation = shootingPoint.transform.rotation;
 		// Reset so guards do not react to firing left over from a previous scene.
 		Constants.playerFiring = false;
 		//refrencing animation and agent component at run time
@@ -222,10 +226,11 @@ public class FireAtCarAI : MonoBehaviour {
 
 					}
 
-					// Survival guards run at the player; others stop and fire.
+					// Survival guards run to their NPCtarget, or stay idle without one; others stop
+					// and fire.
 					if (Constants.playerFiring && distance <= playerDetectionDistance) {
 						if (servivalMode) {
-							state = 2;
+							state = NPCtarget ? 2 : 0;
 						} else {
 							state = 3;
 						}
@@ -364,9 +369,10 @@ public class FireAtCarAI : MonoBehaviour {
 					}
 				}
 				else{
-						// Out of detection range the guard walks back toward its target.
+						// Out of detection range the guard walks back toward its target, or idles
+						// without one.
 						lookAtplayer = false;
-					state = 1;
+					state = NPCtarget ? 1 : 0;
 				}
 				
 					break;

@@ -4,6 +4,7 @@ using System.Collections;
 public class FriendlyDamage : MonoBehaviour {
 	
 	public AudioClip deathSound ;
+	bool dead;
 	
 	// Use this for initialization
 	void Start () {
@@ -22,6 +23,10 @@ public class FriendlyDamage : MonoBehaviour {
 	
 	public void ApplyDamage()
 	{
+		// A friendly dies once; later hits on the body do nothing.
+		if (dead)
+			return;
+		dead = true;
     	if (GetComponent<Animation>())
     		GetComponent<Animation>().Stop() ; // stop current animation
  	   	GetComponent<AudioSource>().PlayOneShot(deathSound) ;

@@ -696,7 +696,7 @@ public class GunSelectionEconomy : MonoBehaviour
 		}
 		else
 		{
-			Select.gameObject.SetActive(true);
+			Select.gameObject.SetActive(guns[Constants.currentWeapon].unlocked);
 		}
 		
 		// EndWeapon is checked first, so if startWeapon equals EndWeapon only Next is hidden here.

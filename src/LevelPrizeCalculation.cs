@@ -62,8 +62,8 @@ public class LevelPrizeCalculation : MonoBehaviour {
 			medal = 2;
 		}
 		
-		// Only the stored count grows here; Constants.medals keeps the old value, which the
-		// display and badge checks below rely on.
+		// Only the stored count grows here; Constants.medals keeps the old value, so the display
+		// and badge checks below add this level's medals to it.
 		PlayerPrefs.SetInt("Medals",Constants.medals + medal);
 
 		StartCoroutine (DisplayReward());
@@ -122,20 +122,19 @@ public class LevelPrizeCalculation : MonoBehaviour {
 		totalMedal.text = (Constants.medals + medal).ToString();
 
 
-		// Badge checks read Constants.medals as loaded in Start, before this level's medals are
-		// added, so a rank-up shows one level late. Only one badge step can happen per run because
-		// of the else-if chain.
-		if(Constants.medals > 8 && Constants.currentBadge == 0)
+		// Badge checks count this level's medals too. Only one badge step can happen per run
+		// because of the else-if chain.
+		if(Constants.medals + medal > 8 && Constants.currentBadge == 0)
 		{
 			Constants.currentBadge++;
 			PlayerPrefs.SetInt("PlayerBadge",Constants.currentBadge);	
 		}
-		else if(Constants.medals > 16 && Constants.currentBadge == 1)
+		else if(Constants.medals + medal > 16 && Constants.currentBadge == 1)
 		{
 			Constants.currentBadge++;
 			PlayerPrefs.SetInt("PlayerBadge",Constants.currentBadge);	
 		}
-		else if(Constants.medals > 24 && Constants.currentBadge == 2)
+		else if(Constants.medals + medal > 24 && Constants.currentBadge == 2)
 		{
 			Constants.currentBadge++;
 			PlayerPrefs.SetInt("PlayerBadge",Constants.currentBadge);	

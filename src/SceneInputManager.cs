@@ -165,6 +165,8 @@ public class SceneInputManager : MonoBehaviour {
 	public void Restart()
 	{
 		GetComponent<AudioSource>().Play ();
+		// Time may be stopped by the pause; the reloaded level runs at normal time.
+		Time.timeScale = 1f;
 		Constants.LoadGameLevel(Constants.currentLevel);
 		Constants.levelCompleted=false;
 		Constants.levelFailed=false;

@@ -190,7 +190,8 @@ public class mainTargetAI : MonoBehaviour
 								if(servivalMode)
 								{					
 									Debug.Log("Run For Life :" + Constants.playerFiring.ToString());
-									state = 2;								
+									// Without an NPCtarget to run to, the target stays idle.
+									state = NPCtarget ? 2 : 0;								
 								}
 								else
 								{	
@@ -366,9 +367,10 @@ public class mainTargetAI : MonoBehaviour
 						}
 						else
 						{
-							// Player out of detection range: go back to walking toward NPCtarget.
+							// Player out of detection range: go back to walking toward NPCtarget, or
+							// to idle without one.
 							lookAtplayer = false;
-							state = 1;
+							state = NPCtarget ? 1 : 0;
 						}											
 					
 					break;

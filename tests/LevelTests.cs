@@ -93,8 +93,10 @@ public class LevelTests
 		s.input.Next();
 		Assert.Equal(4, Constants.currentLevel);
 		Assert.Equal("Weapon_Selection", Application.loadedLevelName);
+		s.input.Pause();
 		s.input.Restart();
 		Assert.Equal("Scene4", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 		s.input.MainMenu();
 		Assert.Equal("Weapon_Selection", Application.loadedLevelName);
 	}
@@ -243,7 +245,11 @@ public class LevelTests
 	[Fact]
 	public void Job18_InCarModeTheGuardFiresAtTheCarUntilTheLevelFails()
 	{
-		LevelScene s = new LevelScene().Play();
+		LevelScene s = new LevelScene();
+		s.guard.shootingPoint.transform.rotation = Quaternion.Euler(0, 30, 0);
+		s.Play();
+		// The guard's first OnEnable, before its Start, keeps the shooting point's scene rotation.
+		Assert.True(s.guard.shootingPoint.transform.forward.x > 0.4f);
 		s.guard.HitDamageToPlayer = 60;
 		Constants.vehicleinFront = 0;
 		s.vehicleSwitch.EnterVehicle();
@@ -552,6 +558,34 @@ public class LevelTests
 		s.car.GetComponent<Rigidbody>().velocity = V(20, 0, 0);
 		Hit(s.target, "OnCollisionEnter", s.carBody);
 		Assert.Equal(new[] { 1, 1, 0 }, new[] { Constants.killsInLevl, Constants.mainKillsInLevl, Constants.headShots });
+	}
+
+	[Fact]
+	public void NoNPCtarget_TheTargetAndTheGuardIdleInsteadOfRunningOrWalking()
+	{
+		LevelScene s = new LevelScene();
+		s.ai.NPCtarget = s.guard.NPCtarget = null;
+		s.ai.servivalMode = s.guard.servivalMode = true;
+		s.Play();
+		Constants.playerFiring = true;
+		Host.Run(0.1f);
+		Assert.Equal(0, s.ai.state);
+		s.ai.servivalMode = false;
+		Host.Run(0.1f);
+		Assert.Equal(3, s.ai.state);
+		s.player.transform.position = V(-300, 1, 10);
+		Host.Run(0.1f);
+		Assert.Equal(0, s.ai.state);
+
+		Constants.vehicleinFront = 0;
+		s.vehicleSwitch.EnterVehicle();
+		Host.Run(0.1f);
+		Assert.Equal(0, s.guard.state);
+		Host.Run(1);
+		Assert.Equal(3, s.guard.state);
+		s.car.transform.position = V(200, 0, 10);
+		Host.Run(0.1f);
+		Assert.Equal(0, s.guard.state);
 	}
 
 	[Fact]

@@ -24,6 +24,7 @@ public class SelectionTests
 		Assert.True(On(s.shop.lockImageLayer[1]));
 		Assert.False(On(s.shop.lockImageLayer[0]));
 		Assert.True(On(s.shop.Buy));
+		Assert.False(On(s.shop.Select));
 
 		s.shop.OnNextButtonPressed();
 		Assert.Equal("Gun 2", s.shop.weaponName.text);
