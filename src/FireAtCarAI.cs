@@ -189,8 +189,8 @@ public class FireAtCarAI : MonoBehaviour {
 				state = 4;
 			}
 
-			// time drives the idle wait; Time2 is compared to firetime, which grows by fireRate
-			// per shot, so shots are spaced fireRate seconds apart.
+			// time drives the idle wait; Time2 is compared to firetime, which each shot sets
+			// fireRate past Time2, so shots are spaced fireRate seconds apart.
 			time = time + Time.deltaTime ;
 			Time2 = Time2 + Time.deltaTime	;
 		
@@ -345,7 +345,7 @@ public class FireAtCarAI : MonoBehaviour {
 							{
 								Debug.Log(hit.collider.gameObject.layer.ToString());
 								lookAtplayer = true;
-								firetime = firetime + fireRate;
+								firetime = Time2 + fireRate;
 						
 						// Damage is dealt only when the hit collider is on layer 29; other car
 						// colliders just keep the guard aiming.

@@ -55,8 +55,8 @@ public class mainTargetAI : MonoBehaviour
 		/// </summary>
 		int i = -15;
 		/// <summary>
-		/// Absolute time of the next allowed shot, compared against Time2; each hit pushes it
-		/// forward by fireRate, so shots never come faster than fireRate.
+		/// Absolute time of the next allowed shot, compared against Time2; each hit sets it
+		/// fireRate past Time2, so shots never come faster than fireRate.
 		/// </summary>
 		float firetime = 1;
 
@@ -339,7 +339,7 @@ public class mainTargetAI : MonoBehaviour
 									Debug.Log(hit3.collider.gameObject.layer.ToString());
 									lookAtplayer = true;
 									
-									firetime+=fireRate;
+									firetime = Time2 + fireRate;
 									// Damage is only dealt when the hit object sits on layer 11,
 									// even if it is tagged Player.
 									if(hit3.collider.gameObject.layer == 11)

@@ -167,9 +167,9 @@ public class LevelTests
 		Host.Run(0.5f);
 		Assert.True(s.agent.isStopped);
 		Assert.Equal(90, s.fps.hitPoints);
-		Host.Run(0.5f);
+		Host.Run(1.4f);
 		Assert.Equal(90, s.fps.hitPoints);
-		Host.Run(1);
+		Host.Run(0.3f);
 		Assert.Equal(80, s.fps.hitPoints);
 
 		s.player.transform.position = V(-300, 1, 10);
