@@ -14,7 +14,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job12_BriefingTimerAndKillsPlusTargetCompleteTheLevel()
+	public void BriefingTimerAndKillsPlusTargetCompleteTheLevel()
 	{
 		LevelScene s = new LevelScene();
 		s.objective.anotherTarget = true;
@@ -46,7 +46,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job13_LevelEndUnlocksTheNextLevelAndAsksForARatingThenPauseAndButtons()
+	public void LevelEndUnlocksTheNextLevelAndAsksForARatingThenPauseAndButtons()
 	{
 		LevelScene s = new LevelScene();
 		Constants.currentLevel = Constants.HighestLevelTobeUnlocked = 3;
@@ -102,7 +102,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job14_RewardScreenAddsTheRewardsSavesMedalsAndRaisesTheBadge()
+	public void RewardScreenAddsTheRewardsSavesMedalsAndRaisesTheBadge()
 	{
 		LevelScene s = new LevelScene().Play();
 		PlayerPrefs.SetInt("Medals", 9);
@@ -126,7 +126,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job15_ThePrimaryAndTheChosenWeaponAreCarriedWithTheirStats()
+	public void ThePrimaryAndTheChosenWeaponAreCarriedWithTheirStats()
 	{
 		LevelScene s = new LevelScene();
 		Constants.selectedWeapon = 3;
@@ -145,7 +145,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job16_TheMainTargetIdlesWalksRunsFiresAndStops()
+	public void TheMainTargetIdlesWalksRunsFiresAndStops()
 	{
 		LevelScene s = new LevelScene();
 		s.objective.TotalKills = 5;
@@ -212,7 +212,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job17_EnoughDamageKillsOnceAndAKilledFriendlyFailsTheLevel()
+	public void EnoughDamageKillsOnceAndAKilledFriendlyFailsTheLevel()
 	{
 		LevelScene s = new LevelScene();
 		s.objective.TotalKills = 5;
@@ -243,7 +243,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job18_InCarModeTheGuardFiresAtTheCarUntilTheLevelFails()
+	public void InCarModeTheGuardFiresAtTheCarUntilTheLevelFails()
 	{
 		LevelScene s = new LevelScene();
 		s.guard.shootingPoint.transform.rotation = Quaternion.Euler(0, 30, 0);
@@ -266,7 +266,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job19_EnteringACarCarriesHitPointsAndLeavingPutsThePlayerWhereItStopped()
+	public void EnteringACarCarriesHitPointsAndLeavingPutsThePlayerWhereItStopped()
 	{
 		LevelScene s = new LevelScene().Play();
 		Button enter = s.vehicleSwitch.EnterVehicleMode;
@@ -295,7 +295,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job20_HeadShotBulletKillsWithBloodAndBadgeThenInputAndTimeComeBack()
+	public void HeadShotBulletKillsWithBloodAndBadgeThenInputAndTimeComeBack()
 	{
 		LevelScene s = new LevelScene();
 		s.objective.TotalKills = 5;
@@ -337,7 +337,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job21_AVehicleReachingItsTargetFailsTheLevelOnce()
+	public void AVehicleReachingItsTargetFailsTheLevelOnce()
 	{
 		LevelScene s = new LevelScene().Play();
 		Transform truck = Truck().transform;
@@ -365,7 +365,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job22_ATouchDragTurnsTheViewAndZoomShowsTheScope()
+	public void ATouchDragTurnsTheViewAndZoomShowsTheScope()
 	{
 		LevelScene s = new LevelScene().Play();
 		Touch drag = new Touch { position = new Vector2(1000, 300), deltaPosition = new Vector2(30, 0), phase = TouchPhase.Moved };
@@ -401,7 +401,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job23_MusicAndMinimapFollowPauseAndLevelEnd()
+	public void MusicAndMinimapFollowPauseAndLevelEnd()
 	{
 		LevelScene s = new LevelScene().Play();
 		AudioSource music = new GameObject("Music").AddComponent<AudioSource>();
@@ -429,7 +429,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job24_FadeTireAndSideCamera()
+	public void FadeTireAndSideCamera()
 	{
 		Host.Reset();
 		GameObject flash = new GameObject("Flash");

@@ -7,7 +7,7 @@ public class SelectionTests
 	static bool On(Component c) { return c.gameObject.activeSelf; }
 
 	[Fact]
-	public void Job1_TheShopSavesItsTablesAndShowsAndBrowsesTheViewedWeapon()
+	public void TheShopSavesItsTablesAndShowsAndBrowsesTheViewedWeapon()
 	{
 		SelectionScreen s = new SelectionScreen();
 		Assert.Equal("Gun 9", PlayerPrefs.GetString("gunName9"));
@@ -38,7 +38,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job2_ClassTogglesSwitchTheButtonSetsAndTheShopRange()
+	public void ClassTogglesSwitchTheButtonSetsAndTheShopRange()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.toggles.ToggleOnMButtonPress(2);
@@ -55,7 +55,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job3_BuyingAGunChargesUnlocksAndKeepsBothAfterARestart()
+	public void BuyingAGunChargesUnlocksAndKeepsBothAfterARestart()
 	{
 		SelectionScreen s = new SelectionScreen();
 		Constants.currentWeapon = 1;
@@ -77,7 +77,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job4_AnUpgradeChargesRaisesTheStatSavesItAndShowsTheNextPrice()
+	public void AnUpgradeChargesRaisesTheStatSavesItAndShowsTheNextPrice()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.toggles.ToggleOnSButtonPress(1);
@@ -91,7 +91,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job5_ChoosingAnUnlockedWeaponSetsThePlayStatsAndLetsNextLoadTheObjective()
+	public void ChoosingAnUnlockedWeaponSetsThePlayStatsAndLetsNextLoadTheObjective()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.manager.NextButton();
@@ -117,7 +117,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job6_ACashPackIsHandedToBillingWhichLeavesTheBalance()
+	public void ACashPackIsHandedToBillingWhichLeavesTheBalance()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.shop.ShopMain();
@@ -141,7 +141,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job7_TheCarouselSnapsScalesWrapsAndFollowsADrag()
+	public void TheCarouselSnapsScalesWrapsAndFollowsADrag()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.manager.weaponSelectionButtonPresed(5);
@@ -168,7 +168,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job8_TheUpgradePanelOpensOnAWeaponAndBackReturnsTheCarouselToIt()
+	public void TheUpgradePanelOpensOnAWeaponAndBackReturnsTheCarouselToIt()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.manager.weaponSelectionButtonPresed(5);
@@ -203,7 +203,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job9_PanelsOpenAndCloseWithTheButtonClipsAndBackLeavesTheScreen()
+	public void PanelsOpenAndCloseWithTheButtonClipsAndBackLeavesTheScreen()
 	{
 		SelectionScreen s = new SelectionScreen();
 		Animation clip = s.manager.levelSelectionButton.GetComponent<Animation>();
@@ -238,7 +238,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job10_TheProfileShowsSavedValuesOrWritesDefaultsAndBackSavesEdits()
+	public void TheProfileShowsSavedValuesOrWritesDefaultsAndBackSavesEdits()
 	{
 		SelectionScreen s = new SelectionScreen();
 		Assert.Equal("24", PlayerPrefs.GetString("PlayerAge"));
@@ -262,7 +262,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Job11_TheFiveButtonScreenChecksOneWeaponAndLoadsTheNextScene()
+	public void TheFiveButtonScreenChecksOneWeaponAndLoadsTheNextScene()
 	{
 		SelectionScreen.Restart(true);
 		Constants.currentWeapon = 4;
@@ -395,7 +395,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Mended_AClassToggleViewsTheFirstWeaponOfItsRange()
+	public void AClassToggleViewsTheFirstWeaponOfItsRange()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.toggles.ToggleOnMButtonPress(2);
@@ -406,7 +406,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void Mended_OnlyTheSelectedWeaponsBackgroundIsHighlighted()
+	public void OnlyTheSelectedWeaponsBackgroundIsHighlighted()
 	{
 		SelectionScreen s = new SelectionScreen();
 		s.shop.guns[2].unlocked = true;

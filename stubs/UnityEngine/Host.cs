@@ -1,6 +1,6 @@
 // The host's part of the Unity stand-in. This is not Unity API: it plays what the Unity player does
 // around the scripts (running frames, resetting, input from the device, filling references as a
-// saved scene would), for the example, the tests and anyone trying the game's jobs.
+// saved scene would), for the example, the tests and anyone trying the game.
 using System;
 using System.Collections;
 using System.Collections.Generic;
