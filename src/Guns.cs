@@ -108,9 +108,9 @@ public class Guns : MonoBehaviour {
 		// first; a missing key yields 0.
 		gunID = PlayerPrefs.GetInt ("gunID"+ gunID.ToString () );
 		gunName = PlayerPrefs.GetString ("gunName"+ gunID.ToString ());
-		int GunStauts = PlayerPrefs.GetInt ("gunStatus"+ gunID.ToString ());
+		int gunStatus = PlayerPrefs.GetInt ("gunStatus"+ gunID.ToString ());
 
-		if (GunStauts == 1) {
+		if (gunStatus == 1) {
 			unlocked = true;
 		} else {
 			unlocked = false;

@@ -11,7 +11,7 @@ public class PlayerHeadShot : MonoBehaviour {
 	public GameObject headShot;
 	public Transform headShotSpwan;
 	private float Distance;
-	private GameObject target2;
+	private GameObject bullet;
 	private Collider NPC;
 	private bool HeadShotFired;
 	private bool HeadShotHit;
@@ -36,7 +36,7 @@ public class PlayerHeadShot : MonoBehaviour {
 		yield return new WaitForSeconds(3f);
 
 		GunModel.SetActive(false);
-		Destroy(target2);
+		Destroy(bullet);
 		// Undoes the slow motion set in Update, then gives input back.
 		Time.timeScale = 1f;
 		HeadShotFired = false;
@@ -68,8 +68,8 @@ public class PlayerHeadShot : MonoBehaviour {
 		oneTime = true;
 		GunModel.SetActive (true);
 
-		target2 = Instantiate (headShot, headShotSpwan.position, headShotSpwan.rotation) as GameObject;
-		target2.GetComponent<BulletMovement>().setTarget(HitPosition.collider.gameObject);
+		bullet = Instantiate (headShot, headShotSpwan.position, headShotSpwan.rotation) as GameObject;
+		bullet.GetComponent<BulletMovement>().setTarget(HitPosition.collider.gameObject);
 		
 	}
 
@@ -86,7 +86,7 @@ public class PlayerHeadShot : MonoBehaviour {
 
 			if(HeadShotFired)
 			{
-				Distance = Vector3.Distance(HitPosition.collider.gameObject.transform.position , target2.transform.position);
+				Distance = Vector3.Distance(HitPosition.collider.gameObject.transform.position , bullet.transform.position);
 				
 				if(Distance<0.5f && oneTime)
 				{
