@@ -11,8 +11,8 @@ public class FireAtCarAI : MonoBehaviour {
 	private AudioSource SoundManager;
 
 
- 	private float time;
-	private float Time2;
+ 	private float idleClock;
+	private float fireClock;
  	public int state;
 
  	private float distance ;
@@ -29,7 +29,7 @@ public class FireAtCarAI : MonoBehaviour {
 	/// <summary>
 	/// Sweep counter for the shooting point's scan rotation.
 	/// </summary>
-	private int i = -15;
+	private int sweepStep = -15;
 	private float firetime = 1f;
 
 
@@ -98,7 +98,7 @@ public class FireAtCarAI : MonoBehaviour {
 	void OnCollisionEnter(Collision other)
 	{
 
-		if (((other.collider.gameObject.transform.root)).tag == "Car") {
+		if (other.collider.gameObject.transform.root.tag == "Car") {
 
 		
 			// Only a car moving faster than 5 units per second kills the guard.
@@ -174,13 +174,13 @@ public class FireAtCarAI : MonoBehaviour {
 
 			}
 
-			// Rotates 3 degrees a frame for 32 frames (i from -15 to 16), then steps back 93
-			// degrees, a net -3 each cycle, so the spherecasts sweep an arc.
-			if (i < 16) {
+			// Rotates 3 degrees a frame for 32 frames (sweepStep from -15 to 16), then steps back
+			// 93 degrees, a net -3 each cycle, so the spherecasts sweep an arc.
+			if (sweepStep < 16) {
 				shootingPoint.transform.Rotate (new Vector3 (0, 3f, 0));
-				i++;
+				sweepStep++;
 			} else {
-				i = -15;
+				sweepStep = -15;
 				shootingPoint.transform.Rotate (new Vector3 (0, -93f, 0));
 			}
 
@@ -189,10 +189,10 @@ public class FireAtCarAI : MonoBehaviour {
 				state = 4;
 			}
 
-			// time drives the idle wait; Time2 is compared to firetime, which each shot sets
-			// fireRate past Time2, so shots are spaced fireRate seconds apart.
-			time = time + Time.deltaTime ;
-			Time2 = Time2 + Time.deltaTime	;
+			// idleClock drives the idle wait; fireClock is compared to firetime, which each shot
+			// sets fireRate past fireClock, so shots are spaced fireRate seconds apart.
+			idleClock = idleClock + Time.deltaTime ;
+			fireClock = fireClock + Time.deltaTime	;
 		
 				
 			distance = Vector3.Distance (player.transform.position, this.transform.position);
@@ -237,7 +237,7 @@ public class FireAtCarAI : MonoBehaviour {
 					}
 
 					// Needs an NPCtarget, otherwise the guard stays idle.
-					if (NPCtarget && time > idleTime)
+					if (NPCtarget && idleClock > idleTime)
 					{
 						Debug.Log ("Go to State 1");
 						state = 1;
@@ -338,14 +338,14 @@ public class FireAtCarAI : MonoBehaviour {
 					transform.LookAt(player.transform) ;
 					shootingPoint.transform.LookAt(new Vector3(player.transform.position.x ,player.transform.position.y +0.7f, player.transform.position.z) ) ; 
 					
-					if( Time2 > firetime && Physics.SphereCast(shootingPoint.transform.position, 0.25f, shootingPoint.transform.forward, out hit, 100 ) )
+					if( fireClock > firetime && Physics.SphereCast(shootingPoint.transform.position, 0.25f, shootingPoint.transform.forward, out hit, 100 ) )
 					{
 							Debug.DrawRay(shootingPoint.transform.position, shootingPoint.transform.forward * 100, Color.red);
-							if(((hit.collider.gameObject.transform.root)).tag == "Car")
+							if(hit.collider.gameObject.transform.root.tag == "Car")
 							{
 								Debug.Log(hit.collider.gameObject.layer.ToString());
 								lookAtplayer = true;
-								firetime = Time2 + fireRate;
+								firetime = fireClock + fireRate;
 						
 						// Damage is dealt only when the hit collider is on layer 29; other car
 						// colliders just keep the guard aiming.

@@ -9,8 +9,8 @@ public class mainTargetAI : MonoBehaviour
 		NavMeshAgent agent;
 		private AudioSource SoundManager;
 			
-		private float time = 0;
-		private float Time2 = 0;
+		private float idleClock = 0;
+		private float fireClock = 0;
 		/// <summary>
 		/// Public so other scripts can force a state; any value outside 0 to 4 matches no case and
 		/// the agent then does nothing.
@@ -53,10 +53,10 @@ public class mainTargetAI : MonoBehaviour
 		/// Sweep counter for the shooting point: 31 steps of +3 degrees, then one step of -93,
 		/// which sums to zero and repeats the scan.
 		/// </summary>
-		int i = -15;
+		int sweepStep = -15;
 		/// <summary>
-		/// Absolute time of the next allowed shot, compared against Time2; each hit sets it
-		/// fireRate past Time2, so shots never come faster than fireRate.
+		/// Absolute time of the next allowed shot, compared against fireClock; each hit sets it
+		/// fireRate past fireClock, so shots never come faster than fireRate.
 		/// </summary>
 		float firetime = 1;
 
@@ -134,14 +134,14 @@ public class mainTargetAI : MonoBehaviour
 				}															
 			}
 
-            if (i < 16)
+            if (sweepStep < 16)
             {
                 shootingPoint.transform.Rotate(new Vector3(0, 3, 0));
-                i++;
+                sweepStep++;
             }
             else
             {
-				i = -15;
+				sweepStep = -15;
                 shootingPoint.transform.Rotate(new Vector3(0, -93, 0));
                 
             }
@@ -150,9 +150,10 @@ public class mainTargetAI : MonoBehaviour
                 state = 4;
             }
            
-           // time drives the idle wait and Time2 the fire cadence; neither is ever reset here.
-           time += Time.deltaTime;               
-           Time2 += Time.deltaTime;
+           // idleClock drives the idle wait and fireClock the fire cadence; neither is ever reset
+           // here.
+           idleClock += Time.deltaTime;               
+           fireClock += Time.deltaTime;
 		   distance = Vector3.Distance(player.transform.position,transform.position);
 			
 		   switch(state)
@@ -202,7 +203,7 @@ public class mainTargetAI : MonoBehaviour
 
                             // Leaves idle only when a destination exists, since states 1 and 2
                             // read NPCtarget without a null check.
-                            if (NPCtarget && time > idleTime)
+                            if (NPCtarget && idleClock > idleTime)
                             {
 							Debug.Log("Go to State 1");
                             state = 1;
@@ -329,7 +330,7 @@ public class mainTargetAI : MonoBehaviour
 							shootingPoint.transform.LookAt(playerShootAtPoint.transform);
 						
 						
-						if(Time2 > firetime)
+						if(fireClock > firetime)
 						{						
 							RaycastHit hit3;
 							if(Physics.SphereCast(shootingPoint.transform.position, 0.25f, shootingPoint.transform.forward, out hit3,100))
@@ -339,7 +340,7 @@ public class mainTargetAI : MonoBehaviour
 									Debug.Log(hit3.collider.gameObject.layer.ToString());
 									lookAtplayer = true;
 									
-									firetime = Time2 + fireRate;
+									firetime = fireClock + fireRate;
 									// Damage is only dealt when the hit object sits on layer 11,
 									// even if it is tagged Player.
 									if(hit3.collider.gameObject.layer == 11)
