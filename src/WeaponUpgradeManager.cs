@@ -4,7 +4,7 @@ public class WeaponUpgradeManager : MonoBehaviour {
 
 	public GameObject weaponPanel;
 	public void back(){
-		int i =0;
+		int slot =0;
 		transform.root.gameObject.GetComponent<AudioSource>().Play();
 
 			gameObject.SetActive(false);
@@ -17,15 +17,15 @@ public class WeaponUpgradeManager : MonoBehaviour {
 				Constants.currentWeaponCategory =0;
 			} else if (Constants.currentWeapon >= 1 && Constants.currentWeapon <= 4) {
 				Constants.currentWeaponCategory =1;
-				i = Constants.currentWeapon - 1;
+				slot = Constants.currentWeapon - 1;
 				weaponPanel.GetComponent<ScrollRectSnap_CS> ().ShowSniper ();
 			}else if (Constants.currentWeapon >= 5 && Constants.currentWeapon <= 9) {
 				Constants.currentWeaponCategory =5;
-				i = Constants.currentWeapon - 5;
+				slot = Constants.currentWeapon - 5;
 				weaponPanel.GetComponent<ScrollRectSnap_CS> ().showRifle ();
 			}
 
-		weaponPanel.GetComponent<ScrollRectSnap_CS> ().SetCurrentWeapon (i);
+		weaponPanel.GetComponent<ScrollRectSnap_CS> ().SetCurrentWeapon (slot);
 	}
 	/// <summary>
 	/// Refills the panel's second view for Constants.currentWeapon.

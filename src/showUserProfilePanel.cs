@@ -58,21 +58,21 @@ public class showUserProfilePanel : MonoBehaviour {
         }
     }
 
-    public void setAge(string name) {
-        if (name != string.Empty) {
-            Constants.userAge = name;
+    public void setAge(string age) {
+        if (age != string.Empty) {
+            Constants.userAge = age;
         }
     }
 
-    public void setHeightF(string name) {
-        if (name != string.Empty) {
-            Constants.userHeight = name;
+    public void setHeightF(string height) {
+        if (height != string.Empty) {
+            Constants.userHeight = height;
         }
     }
 
-    public void setWeight(string name) {
-        if (name != string.Empty) {
-            Constants.userWeight = name;
+    public void setWeight(string weight) {
+        if (weight != string.Empty) {
+            Constants.userWeight = weight;
         }
     }
 
