@@ -107,8 +107,7 @@ public class GunSelectionEconomy : MonoBehaviour
 	/// </summary>
 	void setNegativeUpgradeBarValue(Image bar, float value, float max)
 	{
-		float temp = value - max;
-		bar.fillAmount = 1 - (temp / value);
+		bar.fillAmount = 1 - ((value - max) / value);
 	}
 	
 	/// <summary>

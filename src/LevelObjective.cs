@@ -29,7 +29,7 @@ public class LevelObjective : MonoBehaviour {
 		for (float i = 1; i <= TotalTime; i++) {
 			for(int j = Seconds;j>=0;j--){
 				// With TotalTime 3, the first tick gives 2*60+60 = 180 seconds.
-				Constants.remainingTime = mins * 60 + j* 1;
+				Constants.remainingTime = mins * 60 + j;
 				timeText.text = mins.ToString()+":"+ j.ToString();
 				yield return new WaitForSeconds(1f);}
 			mins--;

@@ -44,10 +44,10 @@ public class LevelPrizeCalculation : MonoBehaviour {
 		
 		totalMedal.text = Constants.medals.ToString();
 		
-		kReward = Constants.killsInLevl * Constants.deathReward * 1f;
-		lCReward = Constants.levelCompletionReward * 1f;
-		hShotReward = Constants.headShots * Constants.headShotReward * 1f;
-		timeReward = Constants.remainingTime * Constants.timeReward * 1f;
+		kReward = Constants.killsInLevl * Constants.deathReward;
+		lCReward = Constants.levelCompletionReward;
+		hShotReward = Constants.headShots * Constants.headShotReward;
+		timeReward = Constants.remainingTime * Constants.timeReward;
 		tReward = kReward + lCReward + hShotReward + timeReward;
 		
 		// Balance is saved before the animation starts, so leaving the screen early still keeps
