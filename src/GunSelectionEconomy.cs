@@ -53,29 +53,29 @@ public class GunSelectionEconomy : MonoBehaviour
 	public Button[] upgradeButtons = new Button[5];
 	
 	[Space(10)]
-	public string[] gunName = new string[10];
-	public bool[] gunlockedStatus =  new bool[10];
-	public float[] gunPrice = new float[10];
+	public string[] gunName = new string[Constants.totalWeapons];
+	public bool[] gunlockedStatus =  new bool[Constants.totalWeapons];
+	public float[] gunPrice = new float[Constants.totalWeapons];
 	
 	[Space(10)]
-	public float[] minDamage = new float[10];
-	public float[] maxDamage = new float[10];
+	public float[] minDamage = new float[Constants.totalWeapons];
+	public float[] maxDamage = new float[Constants.totalWeapons];
 	
 	[Space(10)]
-	public float[] minRange = new float[10];
-	public float[] maxRange = new float[10];
+	public float[] minRange = new float[Constants.totalWeapons];
+	public float[] maxRange = new float[Constants.totalWeapons];
 	
 	[Space(10)]
-	public float[] minClipSize = new float[10];
-	public float[] maxClipSize = new float[10];
+	public float[] minClipSize = new float[Constants.totalWeapons];
+	public float[] maxClipSize = new float[Constants.totalWeapons];
 	
 	[Space(10)]
-	public float[] minZoom = new float[10];
-	public float[] maxZoom = new float[10];
+	public float[] minZoom = new float[Constants.totalWeapons];
+	public float[] maxZoom = new float[Constants.totalWeapons];
 	
 	[Space(10)]
-	public float[] minReloadTime = new float[10];
-	public float[] maxReloadTime = new float[10];
+	public float[] minReloadTime = new float[Constants.totalWeapons];
+	public float[] maxReloadTime = new float[Constants.totalWeapons];
 	
 	[Space(10)]
 	public Sprite[] WeaponImageSprites = new Sprite[Constants.totalWeapons];
@@ -201,9 +201,9 @@ public class GunSelectionEconomy : MonoBehaviour
 
 	public void SetBGSprites()
 	{
-		// Runs over a fixed 10 entries. lockImageLayer and WeaponBackgrounds need at least 10
-		// slots, and guns must hold 10 weapons.
-		for (int i = 0; i < 10; i++)
+		// Runs over every weapon, so lockImageLayer and WeaponBackgrounds need at least
+		// totalWeapons slots.
+		for (int i = 0; i < Constants.totalWeapons; i++)
 		{
 			if(guns[i].unlocked)
 			{

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// Slot 0 is the primary weapon. Slot selectedWeapon receives the secondary stats.
 /// </summary>
 public class SelectWeapon : MonoBehaviour {
-	public GameObject[] Guns = new GameObject[10];
+	public GameObject[] Guns = new GameObject[Constants.totalWeapons];
 
 	// Use this for initialization
 	void  Start (){
