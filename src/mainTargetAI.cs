@@ -150,8 +150,7 @@ public class mainTargetAI : MonoBehaviour
                 state = 4;
             }
            
-           // idleClock drives the idle wait and fireClock the fire cadence; neither is ever reset
-           // here.
+           // idleClock drives the idle wait and fireClock the fire cadence; neither is reset here.
            idleClock += Time.deltaTime;               
            fireClock += Time.deltaTime;
 		   distance = Vector3.Distance(player.transform.position,transform.position);
